@@ -384,6 +384,7 @@ public class GM : MonoBehaviour {
 				audioSourceElement.Play ();
 				animacion.SetActive (true);
 				moverCasilla (30);
+				cambiarTexto (turno);
 				break;
 			case "Fin":
 				StartCoroutine (ganarJuegoFicha(0));
