@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -23,6 +25,69 @@ public class PruebasMenu {
 		} finally {
 			ModificarMenu.idioma = 1;
 		}
+	}
+
+	static GameHelper CargarMenu(){
+		Program.RegistrarEscenas ();
+		SceneManager.LoadScene ("Menu");
+		Motor.Fotograma (0.1f);
+		return Program.menu.GetComponent<GameHelper> ();
+	}
+
+	// Lo que imprimen los botones pulsados.
+	static string Pulsar(params string[] botones){
+		TextWriter consola = Console.Out;
+		StringWriter salida = new StringWriter ();
+		Console.SetOut (salida);
+		try {
+			foreach (string boton in botones)
+				Program.Pulsar (boton);
+		} finally {
+			Console.SetOut (consola);
+		}
+		return salida.ToString ();
+	}
+
+	[Fact]
+	public void LasEtiquetasSiguenElIdiomaDelSistema(){
+		string lang = Environment.GetEnvironmentVariable ("LANG");
+		Environment.SetEnvironmentVariable ("LANG", "pt_BR.UTF-8");
+		try {
+			GameHelper ayuda = CargarMenu ();
+			Assert.Equal (new[] { "Avalie", "Mais jogos", "Compartilhar" }, new[] { ayuda.txtRate.text, ayuda.txtMoreGames.text, ayuda.txtShare.text });
+		} finally {
+			Environment.SetEnvironmentVariable ("LANG", lang);
+		}
+	}
+
+	[Fact]
+	public void LosEnlacesAbrenSusDirecciones(){
+		CargarMenu ();
+		string salida = Pulsar ("rate", "more", "https://example.org/oca");
+		Assert.Contains ("OpenURL: " + GameHelper.URL_ANDROID_MARKET_GAME, salida);
+		Assert.Contains ("OpenURL: " + GameHelper.URL_ANDROID_MARKET_BRADEVAN, salida);
+		Assert.Contains ("OpenURL: https://example.org/oca", salida);
+	}
+
+	[Fact]
+	public void CompartirPasaLaDireccionHttpsAStartActivity(){
+		CargarMenu ();
+		string salida = Pulsar ("share");
+		Assert.Contains ("startActivity(android.content.Intent [setAction(android.content.Intent.ACTION_SEND)", salida);
+		Assert.Contains ("putExtra(android.content.Intent.EXTRA_TEXT, " + GameHelper.URL_ANDROID_PLAYSTORE_GAME + ")", salida);
+	}
+
+	[Fact]
+	public void ElIntersticialSeMuestraEnLaSegundaLlamada(){
+		CargarMenu ();
+		Assert.DoesNotContain ("Anuncio intersticial mostrado", Pulsar ("ad"));
+		Assert.Contains ("Anuncio intersticial mostrado: ADMOB_INTERSTITIAL_AD_UNIT_ID", Pulsar ("ad"));
+	}
+
+	[Fact]
+	public void ElVideoConRecompensaSeMuestraTrasPedirlo(){
+		CargarMenu ();
+		Assert.Contains ("Vídeo con recompensa mostrado: ADMOB_REWARDED_VIDEO_AD_UNIT_ID", Pulsar ("video"));
 	}
 
 	[Fact]
