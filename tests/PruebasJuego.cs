@@ -1,17 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Las partidas van por las escenas de example/Program.cs, con tiradas fijas y fotogramas de 0.1 s.
 public class PruebasJuego {
 
 	static void Empezar(int jugadores){
-		Program.RegistrarEscenas ();
-		SceneManager.LoadScene ("Menu");
-		Motor.Fotograma (0.1f);
-		Program.menu.GetComponent<ModificarMenu> ().elegirJugadores (jugadores);
+		PruebasMenu.CargarMenu ().GetComponent<ModificarMenu> ().elegirJugadores (jugadores);
 		Motor.Fotograma (0.1f);
 	}
 

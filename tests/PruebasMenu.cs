@@ -18,16 +18,14 @@ public class PruebasMenu {
 	public void IdiomaPoneElTextoDelIdiomaDelMenu(int idioma, string comienzo){
 		ModificarMenu.idioma = idioma;
 		try {
-			Program.RegistrarEscenas ();
-			SceneManager.LoadScene ("Menu");
-			Motor.Fotograma (0.1f);
+			CargarMenu ();
 			Assert.StartsWith (comienzo, Program.menu.transform.Find ("Titulo").GetComponent<Text> ().text);
 		} finally {
 			ModificarMenu.idioma = 1;
 		}
 	}
 
-	static GameHelper CargarMenu(){
+	internal static GameHelper CargarMenu(){
 		Program.RegistrarEscenas ();
 		SceneManager.LoadScene ("Menu");
 		Motor.Fotograma (0.1f);
