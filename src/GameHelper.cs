@@ -65,7 +65,7 @@ public class GameHelper : MonoBehaviour {
     // Inicializa el intestitial adMob
     static InterstitialAd interstitial; // adMob (anuncios)
     /// <summary>
-    /// Each call builds a new interstitial and drops the reference to the previous one.
+    /// Each call destroys the previous interstitial and builds a new one.
     /// </summary>
     public static void RequestInterstitial()
     {
@@ -73,7 +73,13 @@ public class GameHelper : MonoBehaviour {
         print("*** RequestInterstitial");
         string adUnitId = "ADMOB_INTERSTITIAL_AD_UNIT_ID"; // ID de adMob interestitial
 
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitId);
+        // Si la carga falla, se destruye y la siguiente llamada a ShowIntestitial pide otro.
+        interstitial.OnAdFailedToLoad += (sender, args) => { interstitial.Destroy(); interstitial = null; };
         AdRequest request = new AdRequest.Builder()
             .AddTestDevice(AdRequest.TestDeviceSimulator)       // Simulator.
             .AddTestDevice("TEST_DEVICE_ID_1")
@@ -94,13 +100,13 @@ public class GameHelper : MonoBehaviour {
         }
         else
         {
+            // A new load starts only after an ad was shown, so a load in progress is not
+            // discarded.
             if (interstitial.IsLoaded())
             {
                 interstitial.Show();
+                RequestInterstitial();
             }
-            // A new load starts whether or not an ad was shown, so the next call finds a fresh
-            // one.
-            RequestInterstitial();
         }
     }
 

@@ -22,6 +22,9 @@ namespace GoogleMobileAds.Api {
 			Console.WriteLine ("Anuncio intersticial mostrado: " + bloque);
 			cargado = false;
 		}
+		public void Destroy(){ cargado = false; }
+		// Sin red ninguna carga falla, así que el aviso no llega nunca.
+		public event EventHandler<EventArgs> OnAdFailedToLoad { add {} remove {} }
 	}
 
 	public class RewardBasedVideoAd {
