@@ -438,9 +438,9 @@ public class GM : MonoBehaviour {
 	}
 
 	private void eliminarCopias(string name){
-		GameObject[] DIDs = GameObject.FindGameObjectsWithTag (name);
-		for (int i = 0; i < DIDs.Length; i++) {
-			Destroy (DIDs [i]);
+		GameObject[] copias = GameObject.FindGameObjectsWithTag (name);
+		for (int i = 0; i < copias.Length; i++) {
+			Destroy (copias [i]);
 		}
 	}
 
