@@ -183,8 +183,7 @@ public class GM : MonoBehaviour {
 				
 
 		string aux = "Numeros/"+idioma+"/translate_tts_" + i;
-		AudioClip temp = Instantiate (Resources.Load (aux)) as AudioClip;
-		audioSourceElement.clip = temp;
+		audioSourceElement.clip = Instantiate (Resources.Load (aux)) as AudioClip;
 		audioSourceElement.volume = 1;
 		audioSourceElement.Play ();
 
@@ -536,8 +535,7 @@ public class GM : MonoBehaviour {
 	}
 	IEnumerator ganarJuegoFicha(float time){
 		yield return new WaitForSeconds(time);
-		GameObject animg;
-		animg = Instantiate (animacionGanar, gameCanvas.transform, false);
+		GameObject animg = Instantiate (animacionGanar, gameCanvas.transform, false);
 		animg.tag = "Copia";
 		// Players are shown as numbers starting at 1, so index 0 is shown as 1.
 		int ganador = turno + 1;
